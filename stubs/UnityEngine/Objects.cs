@@ -31,7 +31,7 @@ namespace UnityEngine
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             var clone = new GameObject(original.name) { tag = original.tag };
-            foreach (var component in original.components.Skip(1))
+            foreach (var component in original.components.Where(c => c is not Transform))
                 clone.Add((Component)component.MemberwiseClone());
             clone.transform.position = position;
             clone.transform.rotation = rotation;
