@@ -36,8 +36,8 @@ public class Enemy : MonoBehaviour
         if (player != null)
         {
             distance = Vector3.Distance(player.position, transform.position);
-            if(distance<=range) {
-                // Runs every frame while in range, so the clip restarts each frame.
+            if(distance<=range && !sound.isPlaying) {
+                // Started only when not already playing, so the clip plays through while in range.
                 sound.Play();
             }
         }

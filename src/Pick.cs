@@ -11,10 +11,9 @@ public class Pick : MonoBehaviour
     public GameObject pistol;
     void OnTriggerEnter2D(Collider2D collision) {
         Inventory inventory = collision.GetComponent<Inventory>();
-        // Activated on any trigger entry, not only the player's.
-        pistol.SetActive(true);
         if (inventory && collision.gameObject.tag == "Player") {
             inventory.pickUp();
+            pistol.SetActive(true);
             // Replaces the assigned source with this object's own AudioSource.
             pick = GetComponent<AudioSource>();
             pick.Play();

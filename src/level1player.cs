@@ -45,9 +45,11 @@ public class level1player : MonoBehaviour
             }
             else {
                 wood.SetActive(false);
-                // Decrement before hiding, so with one axe icon 0 is hidden.
+                // Decrement before hiding, so every icon from the uses left up is hidden.
                 axeamount --;
-                axes[axeamount].gameObject.SetActive(false);
+                for (int i = axeamount; i <= 1; i++) {
+                    axes[i].gameObject.SetActive(false);
+                }
                 Chop.Play();
                 // The wood is destroyed after the first chop, so later Wood contacts never reach
                 // here.

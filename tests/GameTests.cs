@@ -277,6 +277,9 @@ public class GameTests
         enemy.range = 5f;
         enemy.gameObject.SendMessage("Update");
         Assert.True(sound.isPlaying);
+        Time.time = 1f;
+        enemy.gameObject.SendMessage("Update");
+        Assert.Equal(1f, sound.time);
 
         Object.Destroy(player);
         enemy.gameObject.SendMessage("Update");
@@ -381,6 +384,7 @@ public class GameTests
         var enemy = Carrier("Enemy");
         Enter(pick, enemy);
         Assert.Equal(0, enemy.GetComponent<Inventory>().pistol);
+        Assert.False(pick.pistol.activeSelf);
         Assert.True(pick.dialog.activeSelf);
         Assert.Equal(1f, pick.transform.position.x);
 
@@ -509,7 +513,7 @@ public class GameTests
         Enter(player, Make("Wood"));
         Assert.False(player.wood);
         Assert.False(player.dialog);
-        Assert.Equal(new[] { false, true }, axes.Select(a => a.activeSelf));
+        Assert.DoesNotContain(axes, a => a.activeSelf);
         Assert.True(player.Chop.isPlaying);
     }
 }

@@ -146,8 +146,11 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
+        float startedAt;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        /// <summary>Seconds since the clip was last started, while it plays.</summary>
+        public float time => isPlaying ? Time.time - startedAt : 0f;
+        public void Play() { isPlaying = true; startedAt = Time.time; }
     }
 
     public class Animator : Behaviour
