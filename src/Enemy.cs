@@ -82,10 +82,10 @@ public class Enemy : MonoBehaviour
     }
 
     private void OnCollisionEnter2D(Collision2D collision) {
-        PlayerHP hp = collision.gameObject.GetComponent<PlayerHP>();
+        PlayerHP playerhp = collision.gameObject.GetComponent<PlayerHP>();
         // Deals damage once per contact start, not while touching.
         if (collision.gameObject.tag == "Player") {
-            hp.takedamage(damage);
+            playerhp.takedamage(damage);
         }
     }
 }

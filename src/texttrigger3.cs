@@ -65,10 +65,10 @@ public class texttrigger3 : MonoBehaviour
     }
 
     private void OnCollisionEnter2D(Collision2D collision) {
-        PlayerHP hp = collision.gameObject.GetComponent<PlayerHP>();
+        PlayerHP playerhp = collision.gameObject.GetComponent<PlayerHP>();
         // Damage only on contact start with an object tagged Player.
         if (collision.gameObject.tag == "Player") {
-            hp.takedamage(damage);
+            playerhp.takedamage(damage);
         }
     }
 }
